@@ -130,7 +130,7 @@ namespace SimpleJSON
 
         public override string ToString()
         {
-            return "{" + string.Join(",", items.Select(p => JsonSerializer.Serialize(p.Key) + ":" + p.Value)) + "}";
+            return "{" + string.Join(",", items.Select(p => JsonSerializer.Serialize(p.Key) + ":" + p.Value.ToString())) + "}";
         }
     }
 

@@ -24,6 +24,11 @@ namespace UnityEngine
             set { objectName = value; }
         }
 
+        public override string ToString()
+        {
+            return name + " (" + GetType().FullName + ")";
+        }
+
         public static implicit operator bool(Object obj)
         {
             return !ReferenceEquals(obj, null) && !obj.destroyed;
