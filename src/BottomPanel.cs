@@ -676,6 +676,7 @@ public class BottomPanel : MonoBehaviour
 
 
         DistributedCardArray.Clear();
+        checkedCard.Clear();
     }
 
 

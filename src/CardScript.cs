@@ -173,6 +173,7 @@ public class CardScript : MonoBehaviour {
             }
 
             GameController.myCardList.Remove(bettedCard);
+            CoinValue = 0;
 
             for (int i = 0; i < transform.childCount; i++)
             {
@@ -202,7 +203,7 @@ public class CardScript : MonoBehaviour {
         {
             coinBackground.SetActive(false);
             Coin.text = "" + CoinValue;
-            GameController.cancelBetCoin += CoinValue;
+            GameController.cancelBetCoin -= CoinValue;
 
             for (int i = 0; i < transform.childCount; i++)
             {
