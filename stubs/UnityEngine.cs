@@ -119,7 +119,10 @@ namespace UnityEngine
             {
                 child.gameObject.Clone(copy.transform);
             }
-            EngineLoop.Refresh(copy);
+            if (parent == null)
+            {
+                EngineLoop.Refresh(copy);
+            }
             return copy;
         }
     }
