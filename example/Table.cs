@@ -145,7 +145,7 @@ public static class Table
                 }
                 break;
             case "remove/1" when rank:
-                if (cards[n[0]].transform.Cast<Transform>().Any(t => t.tag == "cancel" && t.gameObject.activeSelf))
+                if (CloseIconShows(cards[n[0]]))
                 {
                     cards[n[0]].RemoveCoin();
                 }
@@ -182,7 +182,13 @@ public static class Table
             + " coin=" + PlayerPrefs.GetString("coin");
     }
 
-    static IEnumerable<string> Sprites(string strip)
+    public static bool CloseIconShows(CardScript card)
+    {
+        return card.transform.Cast<Transform>().Any(t => t.tag == "cancel" && t.gameObject.activeSelf);
+    }
+
+    // The sprite names of the cards on a strip, in order.
+    public static IEnumerable<string> Sprites(string strip)
     {
         return GameObject.Find(strip).transform.Cast<Transform>().Select(t => t.GetComponent<Image>().sprite?.name);
     }

@@ -43,7 +43,7 @@ public class TableTests
 
     static string Strip(string name)
     {
-        return string.Join(",", GameObject.Find(name).transform.Cast<Transform>().Select(t => t.GetComponent<Image>().sprite.name));
+        return string.Join(",", Table.Sprites(name));
     }
 
     JsonElement Record()
@@ -83,7 +83,7 @@ public class TableTests
     public void CancelBetDropsItOnYesAndKeepsItOnNo()
     {
         Play("avail 1000", "chip 100", "bet 5", "bet 7", "refund");
-        Assert.Equal(new[] { "5", "7" }, Table.cards.Where(c => c.transform.Cast<Transform>().Any(t => t.tag == "cancel" && t.gameObject.activeSelf)).Select(c => c.name));
+        Assert.Equal(new[] { "5", "7" }, Table.cards.Where(Table.CloseIconShows).Select(c => c.name));
 
         Play("remove 5", "yes");
         Assert.Equal("7:100", Bets());
