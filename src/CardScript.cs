@@ -201,7 +201,7 @@ public class CardScript : MonoBehaviour {
 
         if (isSelected && CoinValue >0)
         {
-            coinBackground.SetActive(false);
+            coinBackground.SetActive(true);
             Coin.text = "" + CoinValue;
             GameController.cancelBetCoin -= CoinValue;
 
