@@ -433,7 +433,7 @@ public class BottomPanel : MonoBehaviour
                     string databaseCoin = PlayerPrefs.GetString("coin");
                     int coinForDatabase = int.Parse(databaseCoin);
 
-                    int coinToSave = coinForDatabase + userBetCoin;
+                    int coinToSave = coinForDatabase + b.coin;
                     print("coin is "+coinToSave);
                     string forDatabase = "" + coinToSave;
 					PlayerPrefs.SetString("coin",forDatabase);

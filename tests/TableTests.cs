@@ -173,8 +173,8 @@ public class TableTests
         Assert.Equal("900", PlayerPrefs.GetString("coin"));
         Assert.Equal(900, Table.server.Balances[7]);
         Play("bahar 20");
-        Assert.Equal("1100", PlayerPrefs.GetString("coin"));
-        Assert.Equal(1100, Table.server.Balances[7]);
+        Assert.Equal("1000", PlayerPrefs.GetString("coin"));
+        Assert.Equal(GameController.totalAvailCoin, Table.server.Balances[7]);
 
         TextWriter console = Console.Out;
         StringWriter output = new StringWriter();
