@@ -148,7 +148,7 @@ public class BottomPanel : MonoBehaviour
 	
 	public void sendCardAndar(int cardNumber, int count){
 
-        GameObject card =  Instantiate(cardPack) as  GameObject;
+        GameObject card =  Instantiate(cardPack);
         card.GetComponent<AndarBaharCard>().setCardNumber(cardNumber);
         card.GetComponent<Image>().sprite = Resources.Load<Sprite>("cards/" + (cardNumber));
         DistributedCardArray.Add(cardNumber);
@@ -167,7 +167,7 @@ public class BottomPanel : MonoBehaviour
     }
     public void sendCardBahar(int cardNumber, int count)
     {
-        GameObject card = Instantiate(cardPack) as GameObject;
+        GameObject card = Instantiate(cardPack);
         card.GetComponent<AndarBaharCard>().setCardNumber(cardNumber);
         card.GetComponent<Image>().sprite = Resources.Load<Sprite>("cards/" + (cardNumber));
         DistributedCardArray.Add(cardNumber);
@@ -190,7 +190,7 @@ public class BottomPanel : MonoBehaviour
 
     public void BackupCardAndar(int cardNumber, int space){
 
-        GameObject card = Instantiate(cardPack) as GameObject;
+        GameObject card = Instantiate(cardPack);
         card.GetComponent<Image>().sprite = Resources.Load<Sprite>("cards/"+cardNumber);
         card.GetComponent<AndarBaharCard>().setCardNumber(cardNumber);
         DistributedCardArray.Add(cardNumber);
@@ -209,7 +209,7 @@ public class BottomPanel : MonoBehaviour
     }
     public void BackupCardBahar(int cardNumber, int space)
     {
-        GameObject card = Instantiate(cardPack) as GameObject;
+        GameObject card = Instantiate(cardPack);
         card.GetComponent<AndarBaharCard>().setCardNumber(cardNumber);
         card.GetComponent<Image>().sprite = Resources.Load<Sprite>("cards/" + cardNumber);
         DistributedCardArray.Add(cardNumber);
@@ -494,7 +494,7 @@ public class BottomPanel : MonoBehaviour
 	
 	public void DistributeLast3Card(GameObject position, int cardNumber, GameObject coinName)
     {
-        GameObject card = Instantiate(cardPack) as GameObject;
+        GameObject card = Instantiate(cardPack);
         card.GetComponent<Image>().sprite = Resources.Load<Sprite>("cards/" + (cardNumber));
         card.transform.parent = gameObject.transform;
         card.transform.position = cardPack.transform.position;
@@ -607,8 +607,8 @@ public class BottomPanel : MonoBehaviour
 			JSONNode main = JSONNode.Parse (response);
 
 			if (main != null) {
-				string result = (string)main ["result"];
-				string msg = (string)main ["message"];
+				string result = main ["result"];
+				string msg = main ["message"];
 				JSONNode data = main ["data"];
                 
 				print ("result is " + result + "msg " + msg + " server data" + (string)data);
@@ -616,7 +616,7 @@ public class BottomPanel : MonoBehaviour
 				if (result.Equals ("1")) {
                     print("coin saved");
 				} else {
-                    GameController.showToast((string)main["message"]);
+                    GameController.showToast(main["message"]);
 				}
 
 
