@@ -366,16 +366,13 @@ public class BottomPanel : MonoBehaviour
                 LoserAnimation(b.coin);
 
                 if (TableType.Equals("private")) {
-                    int bcoin = b.coin;
-                    string databaseCoin = PlayerPrefs.GetString("coin");
-                    int coinForDatabase = int.Parse(databaseCoin);
+                    int coinForDatabase = int.Parse(PlayerPrefs.GetString("coin"));
 
-                    int coinToSave = coinForDatabase - bcoin;
+                    int coinToSave = coinForDatabase - b.coin;
                     print("coin is "+coinToSave);
 
                     sendCoin(coinToSave);
-                    string forDatabase = "" + coinToSave;
-					PlayerPrefs.SetString("coin",forDatabase);
+					PlayerPrefs.SetString("coin","" + coinToSave);
                 }
 
                 if (a)
@@ -430,13 +427,11 @@ public class BottomPanel : MonoBehaviour
 
                 string TableType = PlayerPrefs.GetString("TableType");
                 if (TableType.Equals("private")) {
-                    string databaseCoin = PlayerPrefs.GetString("coin");
-                    int coinForDatabase = int.Parse(databaseCoin);
+                    int coinForDatabase = int.Parse(PlayerPrefs.GetString("coin"));
 
                     int coinToSave = coinForDatabase + b.coin;
                     print("coin is "+coinToSave);
-                    string forDatabase = "" + coinToSave;
-					PlayerPrefs.SetString("coin",forDatabase);
+					PlayerPrefs.SetString("coin","" + coinToSave);
                     sendCoin(coinToSave);
                 }
 
@@ -582,8 +577,7 @@ public class BottomPanel : MonoBehaviour
 
 
         // Create a form object for sending the coin balance to the server
-        string coinId = PlayerPrefs.GetString("id");
-        int userId = int.Parse(coinId);
+        int userId = int.Parse(PlayerPrefs.GetString("id"));
         WWWForm form = new WWWForm();
         // The id of the player
         form.AddField("id", (userId));

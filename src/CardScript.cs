@@ -91,8 +91,7 @@ public class CardScript : MonoBehaviour {
                 }
 
                 Coin.text = "" + CoinValue;
-                string whichCard = gameObject.transform.name;
-                int whichCardNumber = int.Parse(whichCard);
+                int whichCardNumber = int.Parse(gameObject.transform.name);
 
                 bool flagValue = true;
                 foreach (BetCard bc in GameController.myCardList)
@@ -159,8 +158,7 @@ public class CardScript : MonoBehaviour {
 
         if (isSelected)
         {
-            string card = gameObject.transform.name;
-            int cardNumber = int.Parse(card);
+            int cardNumber = int.Parse(gameObject.transform.name);
             BetCard bettedCard = new BetCard();
 
             foreach (BetCard bc in GameController.myCardList)
