@@ -356,7 +356,7 @@ public class BottomPanel : MonoBehaviour
             if (cardNumber == (b.card) || cardNumber == (b.card + 13) || cardNumber == (b.card + 26) || cardNumber == (b.card + 39))
             {
            
-                GameObject a = GameObject.Find("" + (b.card));
+                GameObject rankCard = GameObject.Find("" + (b.card));
 
 
                 string TableType = PlayerPrefs.GetString("TableType");
@@ -375,13 +375,13 @@ public class BottomPanel : MonoBehaviour
 					PlayerPrefs.SetString("coin","" + coinToSave);
                 }
 
-                if (a)
+                if (rankCard)
                 {
-                    gameloss_animation(a);
-                    a.GetComponent<CardScript>().CoinValue = 0;
-                    a.GetComponent<CardScript>().Coin.text = "";
-                    a.GetComponent<CardScript>().coinBackground.SetActive(false);
-                    foreach (Transform childObject in a.transform)
+                    gameloss_animation(rankCard);
+                    rankCard.GetComponent<CardScript>().CoinValue = 0;
+                    rankCard.GetComponent<CardScript>().Coin.text = "";
+                    rankCard.GetComponent<CardScript>().coinBackground.SetActive(false);
+                    foreach (Transform childObject in rankCard.transform)
                     {
                         if (childObject.gameObject.name.Contains("coin"))
                         {
@@ -435,14 +435,14 @@ public class BottomPanel : MonoBehaviour
                     sendCoin(coinToSave);
                 }
 
-                GameObject a = GameObject.Find("" + (b.card));
+                GameObject rankCard = GameObject.Find("" + (b.card));
 
-                if (a)
+                if (rankCard)
                 {
-                    a.GetComponent<CardScript>().CoinValue = 0;
-                    a.GetComponent<CardScript>().Coin.text = "";
-                    a.GetComponent<CardScript>().coinBackground.SetActive(false);
-                    foreach (Transform childObject in a.transform)
+                    rankCard.GetComponent<CardScript>().CoinValue = 0;
+                    rankCard.GetComponent<CardScript>().Coin.text = "";
+                    rankCard.GetComponent<CardScript>().coinBackground.SetActive(false);
+                    foreach (Transform childObject in rankCard.transform)
                     {
                         if (childObject.gameObject.name.Contains("coin"))
                         {
@@ -487,7 +487,7 @@ public class BottomPanel : MonoBehaviour
 
     }
 	
-	public void DistributeLast3Card(GameObject position, int cardNumber, GameObject coinName)
+	public void DistributeLast3Card(GameObject holder, int cardNumber, GameObject coin)
     {
         GameObject card = Instantiate(cardPack);
         card.GetComponent<Image>().sprite = Resources.Load<Sprite>("cards/" + (cardNumber));
@@ -495,8 +495,8 @@ public class BottomPanel : MonoBehaviour
         card.transform.position = cardPack.transform.position;
         card.transform.localScale = new Vector3(1, 1, 1);
 
-        iTween.MoveTo(card, new Vector3(position.transform.position.x, position.transform.position.y, position.transform.position.z), 1.5f);
-        StartCoroutine(destroyCard(card, position, coinName));
+        iTween.MoveTo(card, new Vector3(holder.transform.position.x, holder.transform.position.y, holder.transform.position.z), 1.5f);
+        StartCoroutine(destroyCard(card, holder, coin));
 
 	}
 
@@ -573,7 +573,7 @@ public class BottomPanel : MonoBehaviour
     }
 
 
-    public void sendCoin(int betcoin){
+    public void sendCoin(int coinBalance){
 
 
         // Create a form object for sending the coin balance to the server
@@ -582,7 +582,7 @@ public class BottomPanel : MonoBehaviour
         // The id of the player
         form.AddField("id", (userId));
         // The coin balance
-        form.AddField("coin", betcoin);
+        form.AddField("coin", coinBalance);
 
         // Create a download object
         WWW download = new WWW(GameController.saveCoin_url,form);

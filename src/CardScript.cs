@@ -93,7 +93,7 @@ public class CardScript : MonoBehaviour {
                 Coin.text = "" + CoinValue;
                 int whichCardNumber = int.Parse(gameObject.transform.name);
 
-                bool flagValue = true;
+                bool isNewBet = true;
                 foreach (BetCard bc in GameController.myCardList)
                 {
 
@@ -101,12 +101,12 @@ public class CardScript : MonoBehaviour {
                     {
                         bc.coin = CoinValue;
 
-                        flagValue = false;
+                        isNewBet = false;
                     }
 
                 }
 
-                if (flagValue)
+                if (isNewBet)
                 {
                     BetCard bcd = new BetCard();
 
@@ -209,9 +209,9 @@ public class CardScript : MonoBehaviour {
 
                 if (childObject.gameObject.name.Contains("coin"))
                 {
-                    Color ccd = childObject.gameObject.GetComponent<Image>().color;
-                    ccd.a = 1f;
-                    childObject.gameObject.GetComponent<Image>().color = ccd;
+                    Color coinColor = childObject.gameObject.GetComponent<Image>().color;
+                    coinColor.a = 1f;
+                    childObject.gameObject.GetComponent<Image>().color = coinColor;
 
                 }
                 if (childObject.gameObject.name.Contains("Image"))
@@ -269,9 +269,9 @@ public class CardScript : MonoBehaviour {
 
             if (childObject.gameObject.name.Contains("coin"))
             {
-                Color ccd = childObject.gameObject.GetComponent<Image>().color;
-                ccd.a = 0f;
-                childObject.gameObject.GetComponent<Image>().color = ccd;
+                Color coinColor = childObject.gameObject.GetComponent<Image>().color;
+                coinColor.a = 0f;
+                childObject.gameObject.GetComponent<Image>().color = coinColor;
 
             }
             if (childObject.gameObject.name.Contains("Image"))
