@@ -1,4 +1,4 @@
-// The start: does Unity's part for the table scripts. It builds the table scene in code, runs the frame loop, and
+// Does Unity's part for the table scripts. It builds the table scene in code, runs the frame loop, and
 // turns typed lines into the clicks a player makes and the cards the game server deals. No game rule lives here.
 using System;
 using System.Collections.Generic;
