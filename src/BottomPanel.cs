@@ -494,7 +494,7 @@ public class BottomPanel : MonoBehaviour
         card.transform.position = cardPack.transform.position;
         card.transform.localScale = new Vector3(1, 1, 1);
 
-        iTween.MoveTo(card, new Vector3(holder.transform.position.x, holder.transform.position.y, holder.transform.position.z), 1.5f);
+        iTween.MoveTo(card, holder.transform.position, 1.5f);
         StartCoroutine(destroyCard(card, holder, coin));
 
 	}
